@@ -19,7 +19,10 @@ public class Copiar : MonoBehaviour
         {
             // Copia la posición
             transform.position = objetivo.position;
+        }
 
+        if (copiar_rotacion)
+        {
             // Suaviza la rotación usando Slerp
             transform.rotation = Quaternion.Slerp(transform.rotation, objetivo.rotation, suavidad_rotacion * Time.deltaTime);
         }

@@ -1,0 +1,29 @@
+using System.IO;
+using Xunit;
+
+public class DatosTests
+{
+    // Trabajo 21: guarda y carga cada tipo bajo una clave; sin archivo, los valores por defecto
+    [Fact]
+    public void GuardaYCargaCadaTipoYSinArchivoDaLosValoresPorDefecto()
+    {
+        string carpeta = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        Directory.CreateDirectory(carpeta);
+        CentroDeDatos.rutaArchivo = carpeta;
+
+        CentroDeDatos.GuardarInt("entero", 7);
+        CentroDeDatos.GuardarFloat("real", 2.5f);
+        CentroDeDatos.GuardarString("texto", "hola");
+        CentroDeDatos.GuardarArrayInt("lista", new[] { 1, 2, 3 });
+
+        Assert.Equal(7, CentroDeDatos.CargarInt("entero"));
+        Assert.Equal(2.5f, CentroDeDatos.CargarFloat("real"));
+        Assert.Equal("hola", CentroDeDatos.CargarString("texto"));
+        Assert.Equal(new[] { 1, 2, 3 }, CentroDeDatos.CargarArrayInt("lista"));
+
+        Assert.Equal(0, CentroDeDatos.CargarInt("nada"));
+        Assert.Equal(0f, CentroDeDatos.CargarFloat("nada"));
+        Assert.Equal(string.Empty, CentroDeDatos.CargarString("nada"));
+        Assert.Null(CentroDeDatos.CargarArrayInt("nada"));
+    }
+}
