@@ -31,13 +31,16 @@ namespace UnityEngine
             AlImprimir?.Invoke(linea);
         }
 
+        // El primer objeto vivo con ese nombre, activo o no
+        public static GameObject Buscar(string nombre) => objetos.FirstOrDefault(go => go.name == nombre);
+
         public static void RegistrarEscena(string nombre, Action construir) => escenas[nombre] = construir;
 
         // Deja el mundo estático como al arrancar
         public static void Reiniciar()
         {
             foreach (GameObject go in objetos.ToArray()) Destruir(go);
-            objetos.Clear(); rutinas.Clear(); programados.Clear(); escenas.Clear(); teclas.Clear(); lineas.Clear();
+            objetos.Clear(); rutinas.Clear(); programados.Clear(); esperas.Clear(); cuadroDeEspera.Clear(); escenas.Clear(); teclas.Clear(); lineas.Clear();
             Fisica.Reiniciar();
             Time.time = 0; Time.frameCount = 0;
             escenaPendiente = null; terminado = false; construyendo = false;
