@@ -193,8 +193,8 @@ public static class Escenas
         Caja(O("Escalera", 10, 0.25f, -4, tag: "Escalera", capa: "PisoAgente"), 2, 0.5f, 2);
         Caja(O("Pared", 12, 1.5f, 0, capa: "Estatico"), 0.3f, 3, 4);
         GameObject agua = O("Agua", -18, -1, 0, tag: "Agua");
-        Caja(agua, 4, 0.2f, 4);
-        Caja(agua, 4, 2, 4, true).center = new Vector3(0, 1, 0);
+        Caja(agua, 4, 0.1f, 4).center = new Vector3(0, 1, 0);
+        Caja(agua, 4, 3, 4, true).center = new Vector3(0, 0.5f, 0);
 
         // El jugador y su cámara
         GameObject jugador = O("Jugador", 0, 1, 0, tag: "Jugador", capa: "Jugador");
@@ -243,7 +243,7 @@ public static class Escenas
         capsula.radius = 0.75f;
         capsula.height = 1;
         vista.C<VistaPsicopata>();
-        Hueso hueso = Elemento<Hueso>("Hueso2", 0, 0.7f, 0, 0.6f, psicopata.transform);
+        Hueso hueso = Elemento<Hueso>("Hueso2", 0, 0.5f, 0, 1, psicopata.transform);
         hueso.tag = "Hueso";
         hueso.gameObject.layer = LayerMask.NameToLayer("Hueso");
 
@@ -376,7 +376,9 @@ public static class Escenas
         // La puerta de salida y sus trabas
         PuertaFinal puertaFinal = Elemento<PuertaFinal>("PuertaFinal", 0, 1.5f, -16, 1);
         puertaFinal.gameObject.C<Animator>();
-        Cuerpo(O("TrabaMadera", -3, 1.5f, -16)).gameObject.C<TrabaMadera>();
+        GameObject madera = O("TrabaMadera", -3, 1.5f, -16.2f);
+        Caja(madera, 2, 0.2f, 0.2f);
+        Cuerpo(madera).gameObject.C<TrabaMadera>();
         Elemento<TrabaClavo>("TrabaClavo1", -3.5f, 1.5f, -15.8f, 0.2f);
         Elemento<TrabaClavo>("TrabaClavo2", -2.5f, 1.5f, -15.8f, 0.2f);
         TrabaElectricidad electricidad = Elemento<TrabaElectricidad>("TrabaElectricidad", -6, 1.2f, -16, 0.4f);

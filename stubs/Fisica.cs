@@ -116,8 +116,16 @@ namespace UnityEngine
 
         internal static void Reiniciar() { disparos.Clear(); contactos.Clear(); }
 
-        internal static List<Collider> Colisionadores() =>
-            Motor.objetos.Where(go => go.activeInHierarchy).SelectMany(go => go.GetComponents<Collider>()).Where(c => c.enabled).ToList();
+        internal static List<Collider> Colisionadores()
+        {
+            List<Collider> lista = new List<Collider>();
+            foreach (GameObject go in Motor.objetos)
+            {
+                if (!go.activeInHierarchy) continue;
+                foreach (Component c in go.componentes) if (c is Collider col && col.enabled) lista.Add(col);
+            }
+            return lista;
+        }
 
         // Distancia a la que el rayo entra en la caja; -1 si no la toca o si nace dentro de ella
         internal static float Entrada((Vector3 min, Vector3 max) caja, Vector3 o, Vector3 d)
@@ -159,17 +167,18 @@ namespace UnityEngine
             contactos = nuevosContactos;
 
             HashSet<(Collider, Collider)> actuales = new HashSet<(Collider, Collider)>();
-            var cajas = todos.ToDictionary(c => c, c => c.Caja());
-            var cuerpos = todos.ToDictionary(c => c, c => c.GetComponentInParent<Rigidbody>());
+            var cajas = todos.Select(c => c.Caja()).ToArray();
             for (int i = 0; i < todos.Count; i++)
-                for (int j = i + 1; j < todos.Count; j++)
+            {
+                if (!todos[i].isTrigger) continue;
+                for (int j = 0; j < todos.Count; j++)
                 {
                     Collider a = todos[i], b = todos[j];
-                    if (!a.isTrigger && !b.isTrigger) continue;
-                    Rigidbody ra = cuerpos[a], rbb = cuerpos[b];
-                    if ((ra == null && rbb == null) || ReferenceEquals(ra, rbb)) continue;
-                    if (Solapan(cajas[a], cajas[b])) actuales.Add((a, b));
+                    if (i == j || (b.isTrigger && j < i) || !Solapan(cajas[i], cajas[j])) continue;
+                    Rigidbody ra = a.GetComponentInParent<Rigidbody>(), rbb = b.GetComponentInParent<Rigidbody>();
+                    if ((ra != null || rbb != null) && !ReferenceEquals(ra, rbb)) actuales.Add((a, b));
                 }
+            }
             foreach (var par in actuales) Avisar(par, disparos.Contains(par) ? "OnTriggerStay" : "OnTriggerEnter");
             foreach (var par in disparos.Where(p => !actuales.Contains(p) && p.Item1.Participa && p.Item2.Participa).ToList()) Avisar(par, "OnTriggerExit");
             disparos = actuales;

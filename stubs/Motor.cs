@@ -15,7 +15,7 @@ namespace UnityEngine
         internal static readonly List<Coroutine> rutinas = new List<Coroutine>();
         private static readonly List<(float tiempo, Action accion)> programados = new List<(float, Action)>();
         private static readonly Dictionary<string, Action> escenas = new Dictionary<string, Action>();
-        private static readonly Dictionary<(Type, string), MethodInfo> metodos = new Dictionary<(Type, string), MethodInfo>();
+        private static readonly Dictionary<(Type, string), (MethodInfo metodo, Type parametro)> metodos = new Dictionary<(Type, string), (MethodInfo, Type)>();
         private static readonly HashSet<string> teclas = new HashSet<string>();
         internal static bool construyendo;
         private static string escenaPendiente;
@@ -75,14 +75,14 @@ namespace UnityEngine
             }
             Fisica.Paso();
             Reanudar(r => r.rutina.Current is WaitForFixedUpdate);
-            foreach (MonoBehaviour mb in Activos()) if (mb.iniciado) Llamar(mb, "Update");
+            foreach (MonoBehaviour mb in Activos()) if (mb.iniciado && !mb.destruido) Llamar(mb, "Update");
             foreach (var p in programados.Where(p => p.tiempo <= Time.time + 0.0001f).ToList())
             {
                 programados.Remove(p);
                 p.accion();
             }
             Reanudar(Lista);
-            foreach (MonoBehaviour mb in Activos()) if (mb.iniciado) Llamar(mb, "LateUpdate");
+            foreach (MonoBehaviour mb in Activos()) if (mb.iniciado && !mb.destruido) Llamar(mb, "LateUpdate");
             Reanudar(r => r.rutina.Current is WaitForEndOfFrame);
             teclas.Clear();
             if (escenaPendiente != null)
@@ -98,9 +98,16 @@ namespace UnityEngine
             for (int i = 0; i < Mathf.RoundToInt(segundos / DURACION_CUADRO) && !terminado; i++) Cuadro();
         }
 
-        private static IEnumerable<MonoBehaviour> Activos() =>
-            objetos.ToArray().Where(go => go.activeInHierarchy).SelectMany(go => go.componentes.OfType<MonoBehaviour>().ToArray())
-                .Where(mb => mb.enabled && !mb.destruido).ToList();
+        private static List<MonoBehaviour> Activos()
+        {
+            List<MonoBehaviour> lista = new List<MonoBehaviour>();
+            foreach (GameObject go in objetos.ToArray())
+            {
+                if (!go.activeInHierarchy) continue;
+                foreach (Component c in go.componentes) if (c is MonoBehaviour mb && mb.enabled) lista.Add(mb);
+            }
+            return lista;
+        }
 
         internal static void Despertar(GameObject go, bool conHijos)
         {
@@ -146,21 +153,23 @@ namespace UnityEngine
         // Los métodos de mensaje se buscan por nombre y con cualquier acceso, primero en la clase más derivada
         internal static MethodInfo Buscar(Type tipo, string nombre)
         {
-            if (metodos.TryGetValue((tipo, nombre), out MethodInfo encontrado)) return encontrado;
-            for (Type t = tipo; t != null && encontrado == null; t = t.BaseType)
-                encontrado = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                    .FirstOrDefault(m => m.Name == nombre && m.GetParameters().Length <= 1);
-            return metodos[(tipo, nombre)] = encontrado;
+            if (metodos.TryGetValue((tipo, nombre), out var encontrado)) return encontrado.metodo;
+            MethodInfo m = null;
+            for (Type t = tipo; t != null && m == null; t = t.BaseType)
+                m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                    .FirstOrDefault(x => x.Name == nombre && x.GetParameters().Length <= 1);
+            metodos[(tipo, nombre)] = (m, m?.GetParameters().FirstOrDefault()?.ParameterType);
+            return m;
         }
 
         internal static bool Llamar(MonoBehaviour mb, string nombre, object valor = null)
         {
             MethodInfo m = Buscar(mb.GetType(), nombre);
             if (m == null) return false;
+            Type parametro = metodos[(mb.GetType(), nombre)].parametro;
             try
             {
-                object[] args = m.GetParameters().Length == 0 ? null : new[] { Convertir(valor, m.GetParameters()[0].ParameterType) };
-                object resultado = m.Invoke(mb, args);
+                object resultado = m.Invoke(mb, parametro == null ? null : new[] { Convertir(valor, parametro) });
                 if (resultado is IEnumerator rutina && nombre == "Start") mb.StartCoroutine(rutina);
             }
             catch (TargetInvocationException e)
