@@ -192,6 +192,7 @@ public static class Escenas
         Caja(O("Piso1", 10, -0.5f, 0, tag: "Piso", capa: "PisoAgente"), 40, 1, 40);
         Caja(O("Escalera", 10, 0.25f, -4, tag: "Escalera", capa: "PisoAgente"), 2, 0.5f, 2);
         Caja(O("Pared", 12, 1.5f, 0, capa: "Estatico"), 0.3f, 3, 4);
+        Caja(O("TechoBajo", 10, 2.5f, 4, capa: "Estatico"), 4, 0.2f, 4);
         GameObject agua = O("Agua", -18, -1, 0, tag: "Agua");
         Caja(agua, 4, 0.1f, 4).center = new Vector3(0, 1, 0);
         Caja(agua, 4, 3, 4, true).center = new Vector3(0, 0.5f, 0);
