@@ -51,7 +51,7 @@ public class Pasadiso : Elemento
         if (psicopata.persiguiendo)
         {
             // During a chase the killer is sent to the exit point.
-            psicopata.nuevo_ruido(elegirPunto ? punto_2 : punto_1, true);
+            psicopata.nuevo_ruido(elegirPunto ? punto_1 : punto_2, true);
         }
 
         jugador.lerp(elegirPunto ? punto_1 : punto_2, 3);

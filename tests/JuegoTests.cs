@@ -211,8 +211,13 @@ public class JuegoTests : Partida
         Jugar("ir PuntoPatrulla4", "esperar 0.5");
         Assert.Contains("persiguiendo=True", Ver("Psicopata"));
         Assert.Contains("activada=True", Ver("Agitacion"));
-        Jugar("esperar 4");
-        Assert.Contains("atacando=True", Ver("Psicopata"));
+        Psicopata psicopata = Componente<Psicopata>("Psicopata");
+        for (int i = 0; i < 40 && !psicopata.atacando; i++) Jugar("esperar 0.1");
+        Assert.True(psicopata.atacando);
+        Jugar("esperar 0.5");
+        Assert.True(Componente<Camera>("Camara").fieldOfView < 30);
+        Jugar("esperar 1.1");
+        Assert.Equal(60, Componente<Camera>("Camara").fieldOfView);
         Assert.Contains("activo=True", Ver("GameOver"));
         Assert.Contains("activo=True", Ver("Sangre"));
         Vector3 haciaEl = (Motor.Buscar("Psicopata").transform.position - Motor.Buscar("Camara").transform.position).normalized;

@@ -104,4 +104,30 @@ public class ReglasTests : Partida
         Assert.Contains("persiguiendoA=Jugador", Ver("Psicopata"));
         Assert.DoesNotContain(Motor.lineas, l => l.StartsWith("sonido: piso_cruje"));
     }
+
+    [Fact]
+    public void NoVeATravesDeLasParedes()
+    {
+        EnJuego();
+        Psicopata psicopata = Componente<Psicopata>("Psicopata");
+        psicopata.inmovil = true;
+        psicopata.transform.position = new Vector3(16, 1, 0);
+        psicopata.transform.rotation = Quaternion.Euler(0, -90, 0);
+        Jugar("ir Pared", "esperar 0.5");
+        Assert.False(psicopata.persiguiendo);
+        Jugar("ir Radio", "esperar 0.5");
+        Assert.True(psicopata.persiguiendo);
+    }
+
+    [Fact]
+    public void PasarPorElPasadisoDuranteLaPersecucionLoMandaALaSalida()
+    {
+        EnJuego();
+        Jugar("ir PuntoPatrulla4", "esperar 0.5");
+        Assert.Contains("persiguiendo=True", Ver("Psicopata"));
+        Usar("Pasadiso");
+        Psicopata psicopata = Componente<Psicopata>("Psicopata");
+        Assert.False(psicopata.persiguiendo);
+        Assert.Equal(Motor.Buscar("PuntoPasadiso2").transform.position, psicopata.destino);
+    }
 }
