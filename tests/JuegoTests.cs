@@ -39,7 +39,7 @@ public class JuegoTests : Partida
         Assert.Contains("activo=True", Ver("E_Martillo"));
         Assert.Contains("activo=True", Ver("Pinza"));
 
-        Usar("Vestimenta");
+        Jugar("ir Vestimenta", "mirar Vestimenta", "clic Controlador");
         Assert.Contains("activo=False", Ver("Vestimenta"));
         Jugar("mirar Piso1");
         Assert.Contains("Image: enabled=False", Ver("IconoAccion"));
@@ -69,13 +69,15 @@ public class JuegoTests : Partida
     public void ElBotonDeAgacharseAlternaYBajoUnTechoSigueAgachado()
     {
         EnJuego();
-        Jugar("clic Agacharse");
-        Assert.Contains("sprite=agachado", Ver("Agacharse"));
+        Jugar("tecla c");
+        Assert.Contains("crouch=True", Ver("Jugador"));
         Jugar("clic Agacharse");
         Assert.Contains("sprite=de_pie", Ver("Agacharse"));
         Assert.Contains("crouch=False", Ver("Jugador"));
+        Jugar("clic Agacharse");
+        Assert.Contains("sprite=agachado", Ver("Agacharse"));
 
-        Jugar("clic Agacharse", "ir TechoBajo", "clic Agacharse");
+        Jugar("ir TechoBajo", "clic Agacharse");
         Assert.Contains("crouch=True", Ver("Jugador"));
         Assert.Contains("sprite=agachado", Ver("Agacharse"));
     }
