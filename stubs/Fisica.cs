@@ -186,7 +186,8 @@ namespace UnityEngine
 
         private static void Avisar((Collider a, Collider b) par, string mensaje)
         {
-            if (par.a.Participa && par.b.Participa) Motor.EnviarMensaje(par.a.gameObject, mensaje, par.b);
+            if (!par.a.Participa || !par.b.Participa) return;
+            Motor.EnviarMensaje(par.a.gameObject, mensaje, par.b);
             if (par.a.Participa && par.b.Participa) Motor.EnviarMensaje(par.b.gameObject, mensaje, par.a);
         }
 
@@ -197,14 +198,16 @@ namespace UnityEngine
             Vector3 desplazamiento = rb.linearVelocity * Motor.DURACION_CUADRO;
             Transform t = rb.transform;
             if (propios.Length == 0) { t.position += desplazamiento; return; }
-            var solidos = todos.Where(c => !c.isTrigger && !propios.Contains(c) && !c.transform.IsChildOf(t)).ToList();
-            var yaDentro = solidos.Where(s => propios.Any(p => Solapan(p.Caja(), s.Caja()))).ToList();
+            // Los sólidos no se mueven mientras este cuerpo avanza: sus cajas se calculan una vez
+            var solidos = todos.Where(c => !c.isTrigger && !propios.Contains(c) && !c.transform.IsChildOf(t)).ToDictionary(c => c, c => c.Caja());
+            Func<Collider, bool> toca = s => propios.Any(p => Solapan(p.Caja(), solidos[s]));
+            var yaDentro = solidos.Keys.Where(toca).ToList();
             int pasos = Math.Max(1, (int)Math.Ceiling(desplazamiento.magnitude / 0.05f));
             for (int i = 0; i < pasos; i++)
             {
                 Vector3 antes = t.position;
                 t.position = antes + desplazamiento / pasos;
-                var tocados = solidos.Where(s => !yaDentro.Contains(s) && propios.Any(p => Solapan(p.Caja(), s.Caja()))).ToList();
+                var tocados = solidos.Keys.Where(s => !yaDentro.Contains(s) && toca(s)).ToList();
                 if (tocados.Count == 0) continue;
                 t.position = antes;
                 rb.linearVelocity = Vector3.zero;

@@ -40,7 +40,7 @@ namespace UnityEngine
         public static void Reiniciar()
         {
             foreach (GameObject go in objetos.ToArray()) Destruir(go);
-            objetos.Clear(); rutinas.Clear(); programados.Clear(); esperas.Clear(); cuadroDeEspera.Clear(); escenas.Clear(); teclas.Clear(); lineas.Clear();
+            objetos.Clear(); rutinas.Clear(); programados.Clear(); escenas.Clear(); teclas.Clear(); lineas.Clear();
             Fisica.Reiniciar();
             Time.time = 0; Time.frameCount = 0;
             escenaPendiente = null; terminado = false; construyendo = false;
@@ -151,22 +151,20 @@ namespace UnityEngine
         }
 
         // Los métodos de mensaje se buscan por nombre y con cualquier acceso, primero en la clase más derivada
-        internal static MethodInfo Buscar(Type tipo, string nombre)
+        private static (MethodInfo metodo, Type parametro) Buscar(Type tipo, string nombre)
         {
-            if (metodos.TryGetValue((tipo, nombre), out var encontrado)) return encontrado.metodo;
+            if (metodos.TryGetValue((tipo, nombre), out var encontrado)) return encontrado;
             MethodInfo m = null;
             for (Type t = tipo; t != null && m == null; t = t.BaseType)
                 m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
                     .FirstOrDefault(x => x.Name == nombre && x.GetParameters().Length <= 1);
-            metodos[(tipo, nombre)] = (m, m?.GetParameters().FirstOrDefault()?.ParameterType);
-            return m;
+            return metodos[(tipo, nombre)] = (m, m?.GetParameters().FirstOrDefault()?.ParameterType);
         }
 
         internal static bool Llamar(MonoBehaviour mb, string nombre, object valor = null)
         {
-            MethodInfo m = Buscar(mb.GetType(), nombre);
+            var (m, parametro) = Buscar(mb.GetType(), nombre);
             if (m == null) return false;
-            Type parametro = metodos[(mb.GetType(), nombre)].parametro;
             try
             {
                 object resultado = m.Invoke(mb, parametro == null ? null : new[] { Convertir(valor, parametro) });
@@ -212,20 +210,17 @@ namespace UnityEngine
                 Imprimir("excepción: " + e.GetType().Name + " en " + c.duenio.GetType().Name + ": " + e.Message);
                 return;
             }
-            if (c.rutina.Current is WaitForSeconds w) esperas[c] = Time.time + w.segundos;
-            else esperas.Remove(c);
-            cuadroDeEspera[c] = Time.frameCount;
+            c.cuadro = Time.frameCount;
+            if (c.rutina.Current is WaitForSeconds w) c.hasta = Time.time + w.segundos;
         }
-        private static readonly Dictionary<Coroutine, float> esperas = new Dictionary<Coroutine, float>();
-        private static readonly Dictionary<Coroutine, int> cuadroDeEspera = new Dictionary<Coroutine, int>();
 
         private static bool Lista(Coroutine r)
         {
             object actual = r.rutina.Current;
             if (actual is WaitForFixedUpdate || actual is WaitForEndOfFrame) return false;
-            if (actual is WaitForSeconds) return esperas[r] <= Time.time + 0.0001f;
+            if (actual is WaitForSeconds) return r.hasta <= Time.time + 0.0001f;
             if (actual is Coroutine otra) return otra.terminada;
-            return cuadroDeEspera[r] < Time.frameCount;
+            return r.cuadro < Time.frameCount;
         }
 
         private static void Reanudar(Func<Coroutine, bool> lista)
@@ -233,7 +228,7 @@ namespace UnityEngine
             foreach (Coroutine r in rutinas.ToArray())
             {
                 if (!r.terminada && !r.duenio.destruido && lista(r)) Avanzar(r);
-                if (r.terminada || r.duenio.destruido) { rutinas.Remove(r); esperas.Remove(r); cuadroDeEspera.Remove(r); }
+                if (r.terminada || r.duenio.destruido) rutinas.Remove(r);
             }
         }
     }

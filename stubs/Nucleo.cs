@@ -177,6 +177,9 @@ namespace UnityEngine
         internal MonoBehaviour duenio;
         internal IEnumerator rutina;
         internal bool terminada;
+        // Cuadro en que cedió y, si espera segundos, hasta cuándo
+        internal int cuadro;
+        internal float hasta;
     }
     public sealed class WaitForSeconds : YieldInstruction
     {
