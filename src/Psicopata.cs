@@ -107,13 +107,14 @@ public class Psicopata : MonoBehaviour
         activar_estado(EstadoAlerta);
     }
 
-    // Un ruido lo lleva en alerta a ese lugar. Durante una persecución solo si así se pide
+    // Un ruido lo lleva en alerta a ese lugar; si ya está en alerta, la empieza de nuevo allí. Durante una persecución solo si así se pide
     public void nuevo_ruido(Transform lugar, bool durantePersecucion = false)
     {
         if (desmayado || inmovil || atacando) return;
         if (persiguiendo && !durantePersecucion) return;
 
         actualizar_destino(lugar.position, PersiguiendoA.Ruido);
+        if (estadoActual?.Method.Name == nameof(EstadoAlerta)) estadoActual = null;
         activar_estado(EstadoAlerta);
     }
 

@@ -56,7 +56,7 @@ public class Voz : MonoBehaviour
                 Reproducir(true, false, 0);
                 break;
 
-            // PrepararFuente with false sets nothing, so this case keeps the current clip. It
+            // A voice already playing keeps its clip; a silent source takes a chase clip. It
             // plays only when the source is silent and the last voice was not also case 1.
             case 1:
 
@@ -64,7 +64,7 @@ public class Voz : MonoBehaviour
                 {
                     estadoPersecucion,
                     estadoPatrullaYPersecucion
-                }),false);
+                }),!fuente.isPlaying);
                 
                 Reproducir(false, true, 1);
 

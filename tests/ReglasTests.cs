@@ -106,6 +106,31 @@ public class ReglasTests : Partida
     }
 
     [Fact]
+    public void UnRuidoOidoEnAlertaLoLlevaAlNuevoLugarYAllíEspera()
+    {
+        EnJuego();
+        Jugar("ir PisoCrujiente", "ir Tirador1", "esperar 15.5");
+        Psicopata psicopata = Componente<Psicopata>("Psicopata");
+        Assert.Equal(new Vector3(10, 1, -8), psicopata.transform.position);
+        psicopata.nuevo_ruido(Motor.Buscar("Radio").transform);
+        Jugar("esperar 7");
+        Assert.Equal(new Vector3(14, 1, 0), psicopata.transform.position);
+    }
+
+    [Fact]
+    public void LaVozDePersecucionSuenaSiLaFuenteCalla()
+    {
+        EnJuego();
+        Voz voz = Componente<Voz>("Voz");
+        for (int i = 0; i < 30 && !voz.fuente.isPlaying; i++)
+        {
+            voz.SolicitarVoz(1);
+            Jugar("esperar 0.3");
+        }
+        Assert.Contains("persecucion", voz.fuente.clip?.name);
+    }
+
+    [Fact]
     public void NoVeATravesDeLasParedes()
     {
         EnJuego();
