@@ -369,7 +369,7 @@ public static class Escenas
         Caja(pasadiso.gameObject, 1, 1, 0.5f);
         pasadiso.camara = camara;
         pasadiso.punto_1 = O("PuntoPasadiso1", 4, 1, -7).transform;
-        pasadiso.punto_2 = O("PuntoPasadiso2", 4, 1, -11).transform;
+        pasadiso.punto_2 = O("PuntoPasadiso2", 4, 1, -9).transform;
         GameObject cortador = O("Cortador", 1, 1, -8);
         cortador.C<Animator>();
         Elemento<CortadorDeElectricidad>("CortadorDeElectricidad", 0, 0, 0, 0.4f, cortador.transform).pasadiso = pasadiso;

@@ -24,9 +24,11 @@ public class Pasadiso : Elemento
         audioSource = FindFirstObjectByType<Camara>().GetComponent<AudioSource>();
     }
 
+    // Empieza con electricidad, hasta que el cortador la corta
     protected override void Start()
     {
         base.Start();
+        con_electricidad = true;
     }
 
     private void Update()
@@ -44,6 +46,13 @@ public class Pasadiso : Elemento
 
     public override void accion_general()
     {
+        // Con electricidad da la descarga y no lleva al jugador.
+        if (con_electricidad)
+        {
+            electrocutar();
+            return;
+        }
+
         // elegirPunto is true when the player is strictly nearer punto_2; the player is then moved
         // to the far point. A tie counts as nearer punto_1.
         bool elegirPunto = Vector3.Distance(jugador.transform.position, punto_1.position) <= Vector3.Distance(jugador.transform.position, punto_2.position) ? false : true;

@@ -158,12 +158,16 @@ public class JuegoTests : Partida
         Usar("Pinza");
         Usar("CajaDeFusibles");
         Assert.Contains("animación: Fusibles Cortar", Motor.lineas);
-        Usar("CortadorDeElectricidad");
-        Assert.Contains("con_electricidad=False", Ver("Pasadiso"));
-
         Usar("Pasadiso");
         Jugar("esperar 2");
-        Assert.Contains("posición=(4, 1, -11)", Ver("Jugador"));
+        Assert.Contains("animación: Parpado Parpado2", Motor.lineas);
+        Assert.DoesNotContain("sonido: atravesar_agujero", Motor.lineas);
+        Usar("CortadorDeElectricidad");
+        Usar("Pasadiso");
+        Jugar("esperar 2");
+        Assert.Contains("posición=(4, 1, -9)", Ver("Jugador"));
+        Jugar("mirar Pasadiso", "tecla e", "esperar 2");
+        Assert.Contains("posición=(4, 1, -7)", Ver("Jugador"));
     }
 
     // Trabajo 13

@@ -150,6 +150,7 @@ public class ReglasTests : Partida
         EnJuego();
         Jugar("ir PuntoPatrulla4", "esperar 0.5");
         Assert.Contains("persiguiendo=True", Ver("Psicopata"));
+        Componente<Pasadiso>("Pasadiso").con_electricidad = false;
         Usar("Pasadiso");
         Psicopata psicopata = Componente<Psicopata>("Psicopata");
         Assert.False(psicopata.persiguiendo);
