@@ -247,6 +247,7 @@ public static class Escenas
         Hueso hueso = Elemento<Hueso>("Hueso2", 0, 0.5f, 0, 1, psicopata.transform);
         hueso.tag = "Hueso";
         hueso.gameObject.layer = LayerMask.NameToLayer("Hueso");
+        hueso.accion = global::Elemento.Accion.SinAccion;
 
         // La interfaz
         GameObject canvas = UI("Canvas");

@@ -41,10 +41,11 @@ public class BotonArrojar : MonoBehaviour, IPointerDownHandler
         }
     }
 
-    /// <summary>
-    /// Presses land here without triggering any action.
-    /// </summary>
+    // Al tocarlo arroja el hueso hacia adelante desde la cámara, como la tecla R
     public void OnPointerDown(PointerEventData eventData)
     {
+        Hueso hueso = Cartera.cartera.hueso_en_mano;
+        hueso.GetComponent<DispararRigidbody>().disparar(camara_.transform.position, camara_.transform.forward, 1, hueso.transform.position);
+        hueso.accion_secundaria(true);
     }
 }

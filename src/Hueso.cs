@@ -23,14 +23,20 @@ public class Hueso : Elemento
         Cartera.cartera.hueso_en_mano = this;
         ObjetosEnMano.activar_elemento(ObjetosEnMano.agarrar);
         gameObject.SetActive(false);
+        // Mientras está en la mano va con ella
+        transform.SetParent(ObjetosEnMano.agarrar.transform);
+        transform.localPosition = Vector3.zero;
     }
 
-    // Lo suelta. El controlador ya lo lanzó con DispararRigidbody
+    // Lo suelta donde está la mano y cae. Al arrojarlo, el controlador ya lo lanzó con DispararRigidbody
     public override void accion_secundaria(bool expulsarHaciaAdelante)
     {
         if (Cartera.cartera.hueso_en_mano == this)
         {
             Cartera.cartera.hueso_en_mano = null;
+            transform.SetParent(null);
+            rb.isKinematic = false;
+            rb.useGravity = true;
             ObjetosEnMano.vaciar_manos();
             gameObject.SetActive(true);
         }

@@ -51,17 +51,24 @@ public class JuegoTests : Partida
     {
         EnJuego();
         Usar("Botella2");
-        Jugar("mirar Escalera", "tecla r", "esperar 1.5");
+        Jugar("mirar Escalera", "clic DejarCaer", "esperar 1.5");
         Assert.Equal(1, Veces("sonido: caida_botella"));
         Assert.Contains("persiguiendoA=Ruido", Ver("Psicopata"));
         Assert.Contains("objeto_en_mano=null", Ver("Cartera"));
 
-        Usar("Hueso1");
-        Assert.Contains("hueso_en_mano=Hueso1", Ver("Cartera"));
-        Jugar("clic DejarCaer", "esperar 0.5");
-        Assert.Contains("hueso_en_mano=null", Ver("Cartera"));
-        Assert.False(Componente<Rigidbody>("Hueso1").isKinematic);
-        Assert.True(Motor.Buscar("Hueso1").activeSelf);
+        // El hueso va con la mano y cae poco delante del jugador, con R y con el botón de arrojar
+        foreach (var (lugar, arrojar) in new[] { ("Tirador1", "tecla r"), ("Calefon", "clic BotonArrojar") })
+        {
+            Usar("Hueso1");
+            Assert.Contains("hueso_en_mano=Hueso1", Ver("Cartera"));
+            Jugar("ir " + lugar, "mirar PuntoPatrulla1", arrojar, "esperar 1");
+            Assert.Contains("hueso_en_mano=null", Ver("Cartera"));
+            Transform camara = Motor.Buscar("Camara").transform;
+            Vector3 hacia = Motor.Buscar("Hueso1").transform.position - camara.position;
+            hacia.y = 0;
+            Assert.InRange(hacia.magnitude, 0.3f, 1.5f);
+            Assert.True(Vector3.Dot(hacia.normalized, camara.forward) > 0.9f);
+        }
     }
 
     // Trabajo 10
