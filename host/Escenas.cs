@@ -179,7 +179,10 @@ public static class Escenas
         O("FPSLimiter", 0, 0, 0).C<FPSLimiter>();
         Musica musica = O("Musica", 0, 0, 0).C<Musica>();
         musica.fuente = Fuente(musica.gameObject, "musica");
-        Fuente(O("Agitacion", 0, 0, 0), "agitacion", 0.8f).gameObject.C<Agitacion>();
+        musica.fuente.loop = true;
+        AudioSource agitacion = Fuente(O("Agitacion", 0, 0, 0), "agitacion", 0.8f);
+        agitacion.loop = true;
+        agitacion.gameObject.C<Agitacion>();
         Voz voz = O("Voz", 0, 0, 0).C<Voz>();
         voz.fuente = Fuente(voz.gameObject);
         voz.estadoPatrulla = Clips("voz_patrulla");
@@ -260,8 +263,9 @@ public static class Escenas
         ui.parpado.C<Animator>();
         ui.joystick = UI("Joystick", t);
         ui.agacharse = UI("Agacharse", t);
-        ui.agacharse.C<Image>();
-        ui.agacharse.C<Agacharse>().iconos = new[] { Imagen("agachado"), Imagen("de_pie") };
+        Sprite[] iconos = { Imagen("agachado"), Imagen("de_pie") };
+        ui.agacharse.C<Image>().sprite = iconos[1];
+        ui.agacharse.C<Agacharse>().iconos = iconos;
         ui.disparar = UI("BotonDisparar", t);
         ui.disparar.C<Image>();
         ui.disparar.C<BotonDisparar>();
@@ -441,6 +445,7 @@ public static class Escenas
         radio.C<AudioHD>().fuentes = new[] { fuenteRadio };
         PatrullaDePolicia patrulla = O("PatrullaDePolicia", 30, 1, 30).C<PatrullaDePolicia>();
         patrulla.patrullaDePolicia = Fuente(patrulla.gameObject, "sirena");
+        patrulla.patrullaDePolicia.playOnAwake = false;
         RiproduciAudioDopoTempo conClip = O("RiproduciAudioDopoTempo1", 0, 0, 0).C<RiproduciAudioDopoTempo>();
         conClip.audioDaRiprodurre = Clip("voz_lejana");
         Fuente(conClip.gameObject);

@@ -117,6 +117,7 @@ namespace UnityEngine
                 if (!mb.despierto) { mb.despierto = true; Llamar(mb, "Awake"); }
                 if (mb.enabled && !mb.encendido && !mb.destruido && go.activeInHierarchy) Encender(mb, true);
             }
+            foreach (AudioSource fuente in go.GetComponents<AudioSource>()) if (go.activeInHierarchy) fuente.Despertar();
             if (conHijos) foreach (Transform hijo in go.transform.hijos.ToArray()) if (hijo.gameObject.activeSelf) Despertar(hijo.gameObject, true);
         }
 

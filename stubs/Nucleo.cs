@@ -15,6 +15,17 @@ namespace UnityEngine
     {
         public string name;
         internal bool destruido;
+        private int id;
+
+        // Cada ejecución numera desde otro punto, así un número guardado no vale en la siguiente
+        private static int ultimoId = new System.Random().Next(1, 1 << 30);
+        private static readonly Dictionary<int, WeakReference<Object>> porId = new Dictionary<int, WeakReference<Object>>();
+        public int GetInstanceID()
+        {
+            if (id == 0) porId[id = ++ultimoId] = new WeakReference<Object>(this);
+            return id;
+        }
+        internal static Object PorId(int id) => porId.TryGetValue(id, out var r) && r.TryGetTarget(out Object o) && o ? o : null;
 
         public static implicit operator bool(Object o) => !ReferenceEquals(o, null) && !o.destruido;
         public static bool operator ==(Object a, Object b)

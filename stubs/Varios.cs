@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
+using System.Text.Json.Serialization;
 
 namespace UnityEngine
 {
@@ -19,8 +20,17 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1f;
         public bool loop;
+        public bool playOnAwake = true;
         private float inicio;
-        private bool sonando;
+        private bool sonando, despierta;
+
+        // Como Play On Awake: la primera vez que se habilita, suena si tiene clip
+        internal void Despertar()
+        {
+            if (despierta || !enabled) return;
+            despierta = true;
+            if (playOnAwake) Play();
+        }
 
         public bool isPlaying => sonando && clip != null && (loop || Time.time - inicio < clip.length);
         public void Play()
@@ -180,12 +190,32 @@ namespace UnityEngine
         public static int GetQualityLevel() => nivel;
     }
 
-    // Sobre System.Text.Json, con los campos públicos como Unity
+    // Sobre System.Text.Json, con los campos públicos como Unity. Un objeto del motor se escribe como su
+    // instanceID y se lee de vuelta como el mismo objeto vivo, mientras el programa corre
     public static class JsonUtility
     {
-        private static readonly JsonSerializerOptions opciones = new JsonSerializerOptions { IncludeFields = true };
+        private static readonly JsonSerializerOptions opciones = new JsonSerializerOptions { IncludeFields = true, Converters = { new Referencias() } };
         public static string ToJson(object obj) => JsonSerializer.Serialize(obj, obj.GetType(), opciones);
         public static T FromJson<T>(string json) => JsonSerializer.Deserialize<T>(json, opciones);
+
+        private sealed class Referencias : JsonConverterFactory
+        {
+            public override bool CanConvert(Type tipo) => typeof(Object).IsAssignableFrom(tipo);
+            public override JsonConverter CreateConverter(Type tipo, JsonSerializerOptions o) =>
+                (JsonConverter)Activator.CreateInstance(typeof(Referencia<>).MakeGenericType(tipo));
+        }
+
+        private sealed class Referencia<T> : JsonConverter<T> where T : Object
+        {
+            public override T Read(ref Utf8JsonReader lector, Type tipo, JsonSerializerOptions o) =>
+                Object.PorId(JsonElement.ParseValue(ref lector).GetProperty("instanceID").GetInt32()) as T;
+            public override void Write(Utf8JsonWriter escritor, T valor, JsonSerializerOptions o)
+            {
+                escritor.WriteStartObject();
+                escritor.WriteNumber("instanceID", valor.GetInstanceID());
+                escritor.WriteEndObject();
+            }
+        }
     }
 }
 

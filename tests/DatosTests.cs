@@ -1,4 +1,5 @@
 using System.IO;
+using UnityEngine;
 using Xunit;
 
 public class DatosTests
@@ -15,11 +16,14 @@ public class DatosTests
         CentroDeDatos.GuardarFloat("real", 2.5f);
         CentroDeDatos.GuardarString("texto", "hola");
         CentroDeDatos.GuardarArrayInt("lista", new[] { 1, 2, 3 });
+        Texture2D[] texturas = { new Texture2D(2, 2, TextureFormat.RGB24, false), new Texture2D(4, 4, TextureFormat.RGB24, false) };
+        CentroDeDatos.GuardarTexture2D("texturas", texturas);
 
         Assert.Equal(7, CentroDeDatos.CargarInt("entero"));
         Assert.Equal(2.5f, CentroDeDatos.CargarFloat("real"));
         Assert.Equal("hola", CentroDeDatos.CargarString("texto"));
         Assert.Equal(new[] { 1, 2, 3 }, CentroDeDatos.CargarArrayInt("lista"));
+        Assert.Equal(texturas, CentroDeDatos.CargarTexture2D("texturas"));
 
         Assert.Equal(0, CentroDeDatos.CargarInt("nada"));
         Assert.Equal(0f, CentroDeDatos.CargarFloat("nada"));

@@ -76,6 +76,7 @@ public class JuegoTests : Partida
     public void ElBotonDeAgacharseAlternaYBajoUnTechoSigueAgachado()
     {
         EnJuego();
+        Assert.Contains("sprite=de_pie", Ver("Agacharse"));
         Jugar("tecla c");
         Assert.Contains("crouch=True", Ver("Jugador"));
         Jugar("clic Agacharse");
@@ -282,6 +283,7 @@ public class JuegoTests : Partida
     public void LosSonidosDelLugar()
     {
         EnJuego();
+        Assert.True(Componente<AudioSource>("Musica").isPlaying);
         Jugar("ir Pared", "esperar 2");
         Assert.Contains("volume=0.1 ", Ver("Radio"));
         Jugar("ir Radio", "esperar 2");
