@@ -64,11 +64,12 @@ public static class Escenas
     private static AudioClip[] Clips(string nombre) => new[] { Clip(nombre + "_1"), Clip(nombre + "_2") };
     private static Sprite Imagen(string nombre) => new Sprite { name = nombre };
 
-    private static AudioSource Fuente(GameObject go, string clip = null, float volumen = 1f)
+    private static AudioSource Fuente(GameObject go, string clip = null, float volumen = 1f, bool bucle = false)
     {
         AudioSource fuente = go.C<AudioSource>();
         fuente.clip = clip == null ? null : Clip(clip);
         fuente.volume = volumen;
+        fuente.loop = bucle;
         return fuente;
     }
 
@@ -178,11 +179,8 @@ public static class Escenas
         O("Cartera", 0, 0, 0).C<Cartera>();
         O("FPSLimiter", 0, 0, 0).C<FPSLimiter>();
         Musica musica = O("Musica", 0, 0, 0).C<Musica>();
-        musica.fuente = Fuente(musica.gameObject, "musica");
-        musica.fuente.loop = true;
-        AudioSource agitacion = Fuente(O("Agitacion", 0, 0, 0), "agitacion", 0.8f);
-        agitacion.loop = true;
-        agitacion.gameObject.C<Agitacion>();
+        musica.fuente = Fuente(musica.gameObject, "musica", bucle: true);
+        Fuente(O("Agitacion", 0, 0, 0), "agitacion", 0.8f, true).gameObject.C<Agitacion>();
         Voz voz = O("Voz", 0, 0, 0).C<Voz>();
         voz.fuente = Fuente(voz.gameObject);
         voz.estadoPatrulla = Clips("voz_patrulla");
@@ -440,8 +438,7 @@ public static class Escenas
 
         // Sonidos del lugar
         GameObject radio = O("Radio", 14, 1, 0);
-        AudioSource fuenteRadio = Fuente(radio, "radio", 0.5f);
-        fuenteRadio.loop = true;
+        AudioSource fuenteRadio = Fuente(radio, "radio", 0.5f, true);
         radio.C<AudioHD>().fuentes = new[] { fuenteRadio };
         PatrullaDePolicia patrulla = O("PatrullaDePolicia", 30, 1, 30).C<PatrullaDePolicia>();
         patrulla.patrullaDePolicia = Fuente(patrulla.gameObject, "sirena");

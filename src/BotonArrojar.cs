@@ -41,11 +41,9 @@ public class BotonArrojar : MonoBehaviour, IPointerDownHandler
         }
     }
 
-    // Al tocarlo arroja el hueso hacia adelante desde la cámara, como la tecla R
+    // Al tocarlo arroja el hueso hacia adelante, como la tecla R
     public void OnPointerDown(PointerEventData eventData)
     {
-        Hueso hueso = Cartera.cartera.hueso_en_mano;
-        hueso.GetComponent<DispararRigidbody>().disparar(camara_.transform.position, camara_.transform.forward, 1, hueso.transform.position);
-        hueso.accion_secundaria(true);
+        Controlador.controlador.soltar_objeto();
     }
 }
