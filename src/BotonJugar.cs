@@ -13,6 +13,7 @@ public class BotonJugar : MonoBehaviour, IPointerDownHandler
     EstadoMenu estadoMenu;
     Coroutine animacion;
     RectTransform rectTransform;
+    Vector3 origen;
 
 
     private void Awake()
@@ -42,6 +43,7 @@ public class BotonJugar : MonoBehaviour, IPointerDownHandler
         if (animacion != null)
         {
             StopCoroutine(animacion);
+            rectTransform.position = origen; // vuelve a su lugar antes de desplazarse de nuevo
         }
         animacion = StartCoroutine(Animacion());
     }
@@ -50,6 +52,7 @@ public class BotonJugar : MonoBehaviour, IPointerDownHandler
     {
         float posX = rectTransform.position.x;
         float posY = rectTransform.position.y;
+        origen = new Vector3(posX, posY, 0);
 
         rectTransform.position = new Vector3(rectTransform.position.x + 10f, rectTransform.position.y + 5f, 0);
         yield return new WaitForSeconds(0.1f);

@@ -2,6 +2,7 @@ using UnityEngine;
 
 using System.IO;
 using System;
+using System.Linq;
 
 public static class CentroDeDatos 
 {
@@ -91,7 +92,7 @@ public static class CentroDeDatos
                 datos.datosArrayInt=datosArrayInt;
             break;
             case "Texture2D":
-                datos.datosTexture2D=datosTexture2D;
+                datos.datosTexture2D=datosTexture2D?.Select(textura => Convert.ToBase64String(textura.EncodeToPNG())).ToArray();
             break;
         }        
 
@@ -122,7 +123,12 @@ public static class CentroDeDatos
                     datosArrayInt=datos.datosArrayInt;
                 break;
                 case "Texture2D":
-                    datosTexture2D=datos.datosTexture2D;
+                    datosTexture2D=datos.datosTexture2D?.Select(png =>
+                    {
+                        Texture2D textura = new Texture2D(2, 2, TextureFormat.RGB24, false);
+                        textura.LoadImage(Convert.FromBase64String(png));
+                        return textura;
+                    }).ToArray();
                 break;
             }
             
@@ -134,6 +140,7 @@ public static class CentroDeDatos
             datosFloat=0;
             datosString=string.Empty;
             datosArrayInt = null;
+            datosTexture2D = null;
         }
     }
 
@@ -144,6 +151,6 @@ public static class CentroDeDatos
         public float datosFloat;           // datos para guardar
         public string datosString;         // Datos para guardar
         public int[] datosArrayInt;
-        public Texture2D[] datosTexture2D;        //dato para guardar
+        public string[] datosTexture2D;        //dato para guardar: cada textura como PNG en base64
     }    
 }

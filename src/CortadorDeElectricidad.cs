@@ -14,7 +14,7 @@ public class CortadorDeElectricidad : Elemento
 
     private void Update()
     {
-        if (Cartera.cartera.contiene<Pinza>())
+        if (Cartera.cartera.contiene<Pinza>() && !cortado)
         {
             asignar_accion(Accion.Cortar);
         }

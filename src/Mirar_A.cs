@@ -93,7 +93,8 @@ public class Mirar_A : MonoBehaviour
         float tiempoFinal = tiempoInicial + tiempoLerp;
 
         // The fraction grows from 0 toward 1. For example, 0.125 s into a 0.25 s turn it is 0.5.
-        // Each step slerps from the current angle, so the turn closes in faster than linear.
+        // Each step lerps from the current angle the short way round, so the turn closes in faster
+        // than linear.
         while (Time.time < tiempoFinal)
         {
             float tiempoTranscurrido = Time.time - tiempoInicial;
@@ -101,15 +102,15 @@ public class Mirar_A : MonoBehaviour
 
             if (eje == Eje.X)
             {
-                transform.eulerAngles = Vector3.Slerp(transform.eulerAngles, new Vector3(rotacionFinal, transform.eulerAngles.y, transform.eulerAngles.z), porcentajeCompletado);
+                transform.eulerAngles = new Vector3(Mathf.LerpAngle(transform.eulerAngles.x, rotacionFinal, porcentajeCompletado), transform.eulerAngles.y, transform.eulerAngles.z);
             }
             if (eje == Eje.Y)
             {
-                transform.eulerAngles = Vector3.Slerp(transform.eulerAngles, new Vector3(transform.eulerAngles.x, rotacionFinal, transform.eulerAngles.z), porcentajeCompletado);
+                transform.eulerAngles = new Vector3(transform.eulerAngles.x, Mathf.LerpAngle(transform.eulerAngles.y, rotacionFinal, porcentajeCompletado), transform.eulerAngles.z);
             }
             if (eje == Eje.Z)
             {
-                transform.eulerAngles = Vector3.Slerp(transform.eulerAngles, new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, rotacionFinal), porcentajeCompletado);
+                transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, Mathf.LerpAngle(transform.eulerAngles.z, rotacionFinal, porcentajeCompletado));
             }
 
             // Steps follow the physics tick, so smoothness depends on the fixed timestep, not the

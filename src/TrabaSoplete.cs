@@ -57,8 +57,13 @@ public class TrabaSoplete : Elemento
             if (contador < 2)
             {
                 // Stops any fade still running, so it cannot silence the torch sound that is about
-                // to be played.
-                if (bajarGradualmente != null) StopCoroutine(bajarGradualmente);
+                // to be played, and gives the torch sound back its full volume.
+                if (bajarGradualmente != null)
+                {
+                    StopCoroutine(bajarGradualmente);
+                    bajarGradualmente = null;
+                    audioSource.volume = 1f;
+                }
 
                 // Clip and volume are set only when the camera's source is idle, so a sound
                 // already playing there carries on.
@@ -116,5 +121,6 @@ public class TrabaSoplete : Elemento
 
         audioSource.volume = 0;
         audioSource.Stop();
+        bajarGradualmente = null;
     } 
 }

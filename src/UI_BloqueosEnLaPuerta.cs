@@ -37,7 +37,10 @@ public class UI_BloqueosEnLaPuerta : MonoBehaviour
     void OnDisable()
     {
         if(checkPendienteDeDesactivacion)
+        {
             estadoMenu.bloqueosAdicionalesCheck.isOn = false;
+            checkPendienteDeDesactivacion = false;
+        }
     }
 
     /// <summary>

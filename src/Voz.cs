@@ -15,6 +15,7 @@ public class Voz : MonoBehaviour
     public AudioClip[] estadoPatrullaYPersecucion;
 
     private int ultimoReproducido;
+    private readonly System.Random rand = new System.Random();
 
     void Awake()
     {
@@ -34,8 +35,6 @@ public class Voz : MonoBehaviour
     public void SolicitarVoz(int estado)
     {
         if (psicopata.atacando || psicopata.desmayado || psicopata.inmovil) return;
-
-        System.Random rand = new System.Random();
 
         if (rand.Next(0, 2) == 1)
         {
@@ -88,8 +87,6 @@ public class Voz : MonoBehaviour
 
     private AudioClip AudioAleatorio(AudioClip[][] audios)
     {
-        System.Random rand = new System.Random();
-
         int identificador = rand.Next(0, audios.Length);
 
         // A pool is picked first, then a clip, so clips in smaller pools come up more often. Each

@@ -173,6 +173,12 @@ namespace UnityEngine
         public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
         public static float Clamp01(float v) => Clamp(v, 0f, 1f);
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
+        // Por el camino corto: la diferencia se lleva a (-180, 180]
+        public static float LerpAngle(float a, float b, float t)
+        {
+            float diferencia = ((b - a) % 360f + 360f) % 360f;
+            return Lerp(a, a + (diferencia > 180f ? diferencia - 360f : diferencia), t);
+        }
         public static int RoundToInt(float v) => (int)MathF.Round(v);
     }
 

@@ -118,7 +118,9 @@ namespace UnityEngine
 
     public class Texture2D : Object
     {
-        private readonly int ancho, alto;
+        private int ancho, alto;
+        public int width => ancho;
+        public int height => alto;
         private byte[] pixeles;
         public Texture2D(int ancho, int alto, TextureFormat formato, bool mipmaps)
         {
@@ -134,6 +136,13 @@ namespace UnityEngine
             using MemoryStream flujo = new MemoryStream();
             new StbImageWriteSharp.ImageWriter().WritePng(pixeles, ancho, alto, StbImageWriteSharp.ColorComponents.RedGreenBlue, flujo);
             return flujo.ToArray();
+        }
+        // Lee un PNG o un JPG y toma su tamaño
+        public bool LoadImage(byte[] datos)
+        {
+            StbImageSharp.ImageResult imagen = StbImageSharp.ImageResult.FromMemory(datos, StbImageSharp.ColorComponents.RedGreenBlue);
+            (ancho, alto, pixeles) = (imagen.Width, imagen.Height, imagen.Data);
+            return true;
         }
     }
 

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -23,7 +24,9 @@ public class DatosTests
         Assert.Equal(2.5f, CentroDeDatos.CargarFloat("real"));
         Assert.Equal("hola", CentroDeDatos.CargarString("texto"));
         Assert.Equal(new[] { 1, 2, 3 }, CentroDeDatos.CargarArrayInt("lista"));
-        Assert.Equal(texturas, CentroDeDatos.CargarTexture2D("texturas"));
+        // Las texturas se cargan de sus imágenes aunque las guardadas ya no existan, como en otra sesión
+        foreach (Texture2D textura in texturas) Object.Destroy(textura);
+        Assert.Equal(new[] { 2, 4 }, CentroDeDatos.CargarTexture2D("texturas").Select(textura => textura.width));
 
         Assert.Equal(0, CentroDeDatos.CargarInt("nada"));
         Assert.Equal(0f, CentroDeDatos.CargarFloat("nada"));

@@ -37,6 +37,10 @@ public class MenuTests : Partida
 
         Jugar("mensaje SelectorDeDificultad SetActive false");
         Assert.Contains("isOn=False", Ver("BloqueosAdicionales"));
+
+        // En otra dificultad, lo que marca el jugador queda al cerrar
+        Jugar("clic UI_SonidoAlClickear", "elegir BloqueosAdicionales 1", "mensaje SelectorDeDificultad SetActive false");
+        Assert.Contains("isOn=True", Ver("BloqueosAdicionales"));
     }
 
     // Trabajo 3
