@@ -8,7 +8,7 @@ public class EstadoEscena : MonoBehaviour
 
     public float segundosPorHora = 60f;
 
-    private const int ULTIMA_HORA = 5;
+    public const int ULTIMA_HORA = 5;
     private int hora;
 
     private void Awake()

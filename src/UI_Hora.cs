@@ -13,7 +13,7 @@ public class UI_Hora : MonoBehaviour
     void OnEnable()
     {
         // Adds a last-hour suffix when the hour is 5. Language 0 gets the English text.
-        string ultimaHora = EstadoEscena.estadoEscena.ObtenerHora() == 5 ? ManagerIdioma.managerIdioma.ObtenerIdioma() == 0 ? " (last hour)" : " (ultima hora)" : string.Empty;
+        string ultimaHora = EstadoEscena.estadoEscena.ObtenerHora() == EstadoEscena.ULTIMA_HORA ? ManagerIdioma.managerIdioma.ObtenerIdioma() == 0 ? " (last hour)" : " (ultima hora)" : string.Empty;
         
         texto.color = Color.white;
         texto.text = EstadoEscena.estadoEscena.ObtenerHoraEnTexto() + ultimaHora;
