@@ -58,13 +58,13 @@ public class AudioHD : MonoBehaviour
         while (true)
         {
             // Almacena el resultado
-            bool si = Linecast();
+            bool obstruido = Linecast();
 
             // Recorre cada fuente
             for(int i = 0; i < fuentes.Length; i++)
             {
                 // El volumen a establecer dependerá si el linecast dio o no verdadero
-                volume = si ? (this.volumenesIniciales[i] * APAGADOR) : this.volumenesIniciales[i];
+                volume = obstruido ? (this.volumenesIniciales[i] * APAGADOR) : this.volumenesIniciales[i];
                 // Establece el nuevo volumen de a poco
                 fuentes[i].volume = Mathf.Lerp(fuentes[i].volume, volume, 5.0f * Time.deltaTime);
             }
