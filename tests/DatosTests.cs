@@ -5,7 +5,7 @@ using Xunit;
 
 public class DatosTests
 {
-    // Trabajo 21: guarda y carga cada tipo bajo una clave; sin archivo, los valores por defecto
+    // Guarda y carga cada tipo bajo una clave; sin archivo, los valores por defecto
     [Fact]
     public void GuardaYCargaCadaTipoYSinArchivoDaLosValoresPorDefecto()
     {

@@ -5,7 +5,6 @@ using Xunit;
 
 public class JuegoTests : Partida
 {
-    // Trabajo 7
     [Fact]
     public void AlDespertarElParpadoSeVaYVuelvenLosControles()
     {
@@ -21,7 +20,6 @@ public class JuegoTests : Partida
         Assert.Contains("FP_Controller: enabled=True", Ver("Jugador"));
     }
 
-    // Trabajo 8
     [Fact]
     public void MirarMuestraElIconoYAgarrarLlevaALaCarteraYCambiaLoQueHayEnMano()
     {
@@ -45,7 +43,6 @@ public class JuegoTests : Partida
         Assert.Contains("Image: enabled=False", Ver("IconoAccion"));
     }
 
-    // Trabajo 9
     [Fact]
     public void ArrojarLanzaLoQueHayEnManoYLaCaidaSuenaUnaVezYAtraeAlPsicopata()
     {
@@ -71,7 +68,6 @@ public class JuegoTests : Partida
         }
     }
 
-    // Trabajo 10
     [Fact]
     public void ElBotonDeAgacharseAlternaYBajoUnTechoSigueAgachado()
     {
@@ -96,7 +92,6 @@ public class JuegoTests : Partida
         Jugar("esperar 7", "ir PuntoPatrulla1", "mirar Hueso2", "esperar 0.3", "mirar Hueso2");
     }
 
-    // Trabajo 11
     [Fact]
     public void ElDardoQueDaEnElHuesoDesmayaAlPsicopataYAvisaCuantoDuerme()
     {
@@ -132,7 +127,6 @@ public class JuegoTests : Partida
         Assert.Contains("cargada=False", Ver("E_Escopeta"));
     }
 
-    // Trabajo 12
     [Fact]
     public void LosAcertijosSeResuelvenConSusHerramientas()
     {
@@ -178,7 +172,6 @@ public class JuegoTests : Partida
         Assert.Contains("posición=(4, 1, -7)", Ver("Jugador"));
     }
 
-    // Trabajo 13
     [Fact]
     public void LasTrabasAbrenLaPuertaYElFinalLlevaALaSalidaYDeAhiAlMenu()
     {
@@ -212,7 +205,6 @@ public class JuegoTests : Partida
         Assert.Equal("escena: EscenaMenu", Motor.lineas.Last(l => l.StartsWith("escena")));
     }
 
-    // Trabajo 14
     [Fact]
     public void ElPsicopataPatrullaAcudeAlRuidoYPersigueYAtacaAlQueVe()
     {
@@ -240,7 +232,6 @@ public class JuegoTests : Partida
         Assert.Contains("el jugador no se puede mover", Motor.lineas);
     }
 
-    // Trabajo 15
     [Fact]
     public void LaConfiguracionSeAbreSeCierraYVuelveAlMenu()
     {
@@ -253,7 +244,6 @@ public class JuegoTests : Partida
         Assert.Equal("escena: EscenaMenu", Motor.lineas.Last(l => l.StartsWith("escena")));
     }
 
-    // Trabajo 16
     [Fact]
     public void ElCartelDeLaHoraMuestraCadaHoraYLaUltima()
     {
@@ -265,7 +255,6 @@ public class JuegoTests : Partida
         Assert.Contains("text=5:00 AM (last hour)", Ver("Hora"));
     }
 
-    // Trabajo 17
     [Fact]
     public void LaFotoGuardaUnPngDeLaPantallaYLoComparte()
     {
@@ -278,7 +267,6 @@ public class JuegoTests : Partida
         Assert.True(Componente<Canvas>("Canvas").enabled);
     }
 
-    // Trabajo 18
     [Fact]
     public void LosSonidosDelLugar()
     {
@@ -297,7 +285,6 @@ public class JuegoTests : Partida
         Assert.Equal(1, Veces("sonido: sirena"));
     }
 
-    // Trabajo 19
     [Fact]
     public void EntrarEnLaZonaDeUnPisoMuestraSoloSusMallas()
     {
@@ -308,7 +295,6 @@ public class JuegoTests : Partida
         Assert.Contains("enabled=False", Ver("MallaPiso3"));
     }
 
-    // Trabajo 20
     [Fact]
     public void ElSueloSeDerrumbaTiraAlJugadorAvisaAlPsicopataYVuelveASerSolido()
     {
@@ -324,7 +310,6 @@ public class JuegoTests : Partida
         Assert.True(Componente<MeshCollider>("SueloCaida").enabled);
     }
 
-    // Trabajo 22
     [Fact]
     public void LasAyudasDeCamaraMiranSiguenYCopian()
     {

@@ -4,7 +4,6 @@ using Xunit;
 
 public class MenuTests : Partida
 {
-    // Trabajo 1
     [Fact]
     public void ElIdiomaCambiaTextosMarcaElBotonAbreLaDificultadYSeRecuerda()
     {
@@ -21,7 +20,6 @@ public class MenuTests : Partida
         Assert.Contains("activo=True", Ver("CheckOn2"));
     }
 
-    // Trabajo 2
     [Fact]
     public void LaDificultadMuestraSuCuadroYSusBloqueosYFacilFuerzaLosAdicionales()
     {
@@ -43,7 +41,6 @@ public class MenuTests : Partida
         Assert.Contains("isOn=True", Ver("BloqueosAdicionales"));
     }
 
-    // Trabajo 3
     [Fact]
     public void UnCodigoListadoSeGuardaYMuestraSuCuadroEnElJuego()
     {
@@ -57,7 +54,6 @@ public class MenuTests : Partida
         Assert.Contains("activo=False", Ver("RageElixir"));
     }
 
-    // Trabajo 4
     [Fact]
     public void JugarMuestraLaCarpetaYSuBotonCargaElJuegoConLosBloqueos()
     {
@@ -72,7 +68,6 @@ public class MenuTests : Partida
         Assert.Contains("bloqueos=4", Ver("EstadoJuego"));
     }
 
-    // Trabajo 5
     [Fact]
     public void LasOpcionesCambianCalidadObjetosYEfectos()
     {
@@ -88,7 +83,6 @@ public class MenuTests : Partida
         Assert.Contains("_textureIntensity=0.5", Ver("VHS_Effect"));
     }
 
-    // Trabajo 6
     [Fact]
     public void SalirCierraElJuego()
     {
